@@ -15,7 +15,7 @@ public class LifeManager : MonoBehaviour {
 	lifes[1].SetActive(true); 
 	lifes[0].SetActive(true); 
 		
-	}else if(countoflifes < 3){
+	}else if(countoflifes == 2){
 	lifes[2].SetActive(false); 
 	lifes[1].SetActive(true); 
 	lifes[0].SetActive(true); 

@@ -19,10 +19,10 @@ public class MonsterMoviment : MonoBehaviour {
 		
 		if (actualPlatform != null && 
 			Vector2.Distance(actualPlatform.transform.position, transform.position)
-		    >= 0.4f)
+		    >= 0.4f && speed * (transform.position.x - actualPlatform.transform.position.x) > 0)
 		{
 			// Flipping the sign reverses the patrol once the monster is 0.4 units from the
-			// platform's position.
+			// platform's position and still moving away from it.
 			speed = speed * -1;
 		}	
 	}

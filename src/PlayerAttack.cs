@@ -32,6 +32,8 @@ public class PlayerAttack : MonoBehaviour {
 		if(Input.GetKeyDown(KeyCode.Space) && currentState != States.Attack)
 		{
 			currentState = States.Attack;
+			// GoToIdle is scheduled once, when the attack starts, and returns the state to Idle.
+			Invoke("GoToIdle",durationAttack);
 		}
 		//Controlando estados do jogador com uma máquina de estados
 		switch(currentState)
@@ -41,10 +43,6 @@ public class PlayerAttack : MonoBehaviour {
 				break;
 			case States.Attack:
 				animator.CrossFade("Attack",0);
-				
-				// GoToIdle is scheduled on every frame spent attacking, and the first one to fire
-				// returns the state to Idle.
-				Invoke("GoToIdle",durationAttack);
 				break;
 		}
 		

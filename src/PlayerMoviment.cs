@@ -3,6 +3,7 @@ using UnityEngine;
 public class PlayerMoviment : MonoBehaviour {
 
 	private bool canJump;
+	private bool jumpKey; //W apertado desde o último passo de física
 	private Rigidbody2D rigibody2d;
 	/// <summary>
 	/// The player walks 0.07 units per physics step.
@@ -15,9 +16,15 @@ public class PlayerMoviment : MonoBehaviour {
 		rigibody2d = GetComponent<Rigidbody2D>();
 	}
 	
+	//W é lido a cada frame, pois pode haver frame sem passo de física
+	void Update () {
+		if(Input.GetKeyDown(KeyCode.W))
+			jumpKey = true;
+	}
+	
 	void FixedUpdate () {
 		//jump ao apertar w
-		if(canJump && Input.GetKeyDown(KeyCode.W)) 
+		if(canJump && jumpKey) 
 		{
 			// This is cleared before the force so only one jump happens until the floor is touched
 			// again.
@@ -25,6 +32,7 @@ public class PlayerMoviment : MonoBehaviour {
 			// A jump of 4 scaled by 100 gives an upward force of 400.
 			rigibody2d.AddForce(Vector3.up * jump * 100);
 		}
+		jumpKey = false;
 		//Andar pra direita
 		if(Input.GetKey(KeyCode.D))
 		{

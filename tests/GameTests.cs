@@ -32,13 +32,13 @@ public class GameTests {
 
 	[Fact]
 	public void JumpsOnlyFromTheFloor() {
-		Engine.Frame(KeyCode.W);
+		Play(2, KeyCode.W);
 		Assert.True(Find("Player").position.y > -2.6f);
 		Play(10);
 		Engine.Frame(KeyCode.W);
 		Play(75);
 		Assert.Equal(-2.68f, Find("Player").position.y, 2);
-		Engine.Frame(KeyCode.W);
+		Play(2, KeyCode.W);
 		Assert.True(Find("Player").position.y > -2.6f);
 	}
 
@@ -93,6 +93,10 @@ public class GameTests {
 		Assert.NotNull(GameObject.Find("Monster"));
 		Play(26);
 		Assert.Equal("Idle", animator.state);
+		//Um novo ataque dura o clipe todo
+		Engine.Frame(KeyCode.Space);
+		Play(20);
+		Assert.Equal("Attack", animator.state);
 	}
 
 	[Fact]
@@ -117,6 +121,10 @@ public class GameTests {
 			max = Math.Max(max, Find("Monster").position.x);
 		}
 		Assert.True(min < 1.8f && max > 2.2f);
+		//Longe do centro, volta para ele
+		Find("Monster").position = new Vector3(2.5f, 2.3f);
+		Play(30);
+		Assert.True(Find("Monster").position.x < 2.3f);
 	}
 
 	[Fact]
