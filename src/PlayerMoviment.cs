@@ -8,7 +8,7 @@ public class PlayerMoviment : MonoBehaviour {
 	/// <summary>
 	/// The player walks 0.07 units per physics step.
 	/// </summary>
-	private float speed = 70 / 1000f; //Velocidade do Personagem	
+	private float speed = 0.07f; //Velocidade do Personagem	
 	private float jump = 4; //Altura do pulo do Personagem
 	
 	//Inicializa o Rigibody do jogador
