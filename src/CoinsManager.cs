@@ -13,7 +13,7 @@ public class CoinsManager : MonoBehaviour {
 	void OnTriggerEnter2D(Collider2D coll)
 	{
 		// Recolhendo moedas
-		if(coll.gameObject.tag == "Coin")
+		if(coll.gameObject.tag == Tags.Coin)
 		{
 			// Each coin counts once, because its object is destroyed right after.
 			coins++;
